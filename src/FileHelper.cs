@@ -41,13 +41,40 @@ public class FileHelper
         }
         return Current;
     }
+    /// <summary>
+    /// Replaces the standard level of the same name, or adds it, and writes the list back to the
+    /// StandardLevels resource.
+    /// </summary>
     public void SaveStandardLevel(LevelInfo levelinfo)
     {
+        List<LevelInfo> data = Read(true);
+        int index = data.FindIndex(L => L.LevelName.Equals(levelinfo.LevelName));
+        if (index >= 0)
+            data[index] = levelinfo;
+        else
+            data.Add(levelinfo);
+        Write(data, Application.dataPath + "/Resources/StandardLevels.xml");
     }
     #endregion
     #region Standard Functions
+    /// <summary>
+    /// Writes the form that Read parses: a "Levels" element holding one "Level" element per level.
+    /// </summary>
     private void Write(List<LevelInfo> data, string filename)
     {
+        XmlTextWriter Save = new XmlTextWriter(filename, Encoding.UTF8);
+        Save.Formatting = Formatting.Indented;
+        Save.WriteStartElement("Levels");
+        foreach (LevelInfo L in data)
+        {
+            Save.WriteStartElement("Level");
+            Save.WriteAttributeString("LevelName", L.LevelName);
+            Save.WriteAttributeString("EnemyString", L.EnemiesString);
+            Save.WriteAttributeString("ObjectsString", L.ObjectsString);
+            Save.WriteEndElement();
+        }
+        Save.WriteEndElement();
+        Save.Close();
     }
     /// <summary>
     /// Picks the standard or custom asset and adds one entry per "Level" element. Attributes absent
