@@ -3,7 +3,7 @@ using UnityEngine;
 #region enums
 public enum AssignTo
 {
-	Trail_Render,
+	Trail_Renderer,
 	Particle_Emmiter,
 	Mesh_Renderer,
 	Particle_System	

@@ -63,7 +63,7 @@ public class HangerScreen : MonoBehaviour
 		if(PPAccess.GetInstance().GetUnlockedShip(UnlockIndex))
 		{
 
-		ShipCombo tmp;
+		ShipCombo tmp = new ShipCombo();
 		// Ship and weapon share one index, so ship n always flies weapon n.
 		tmp.ShipType = UnlockIndex;
 		tmp.WeaponType = UnlockIndex;
