@@ -73,13 +73,11 @@ namespace UnityEngine
     {
         Vector3[] positions = new Vector3[0];
 
-        public float startWidth { get; private set; }
-        public float endWidth { get; private set; }
         public Color startColor { get; private set; }
         public Color endColor { get; private set; }
         public int positionCount => positions.Length;
 
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetWidth(float start, float end) { }
 
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
 

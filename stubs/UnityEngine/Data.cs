@@ -78,13 +78,9 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) =>
             Values.TryGetValue(key, out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : defaultValue;
 
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) ? v : defaultValue;
-
         public static void SetInt(string key, int value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
 
         public static void SetFloat(string key, float value) => Values[key] = value.ToString("R", CultureInfo.InvariantCulture);
-
-        public static void SetString(string key, string value) => Values[key] = value;
 
         public static void Save() => File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value));
     }

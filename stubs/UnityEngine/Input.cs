@@ -65,11 +65,13 @@ namespace UnityEngine
             foreach (var key in held.Keys.ToList())
                 if (--held[key] <= 0)
                     held.Remove(key);
-            foreach (var key in queued)
+            foreach (var key in queued.Where(k => k.Value > 0))
             {
                 held[key.Key] = key.Value;
                 down.Add(key.Key);
             }
+            foreach (var key in queued.Where(k => k.Value <= 0))
+                held.Remove(key.Key);
             queued.Clear();
         }
     }
