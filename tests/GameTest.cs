@@ -80,6 +80,13 @@ public abstract class GameTest : IDisposable
         PPAccess.GetInstance().Load();
     }
 
+    /// <summary>Saved lives, with the next one due that many seconds from now.</summary>
+    protected static void SaveLives(int lives, float nextLifeIn)
+    {
+        PlayerPrefs.SetInt("lives", lives);
+        PlayerPrefs.SetFloat("nextLife", Now + nextLifeIn);
+    }
+
     protected static float Now => (float)Math.Truncate((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds);
 
     /// <summary>A private field of a script, for state that it keeps to itself.</summary>

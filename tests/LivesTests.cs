@@ -6,8 +6,7 @@ public class LivesTests : GameTest
     [Fact]
     public void ALifeComesBackOnceItsIntervalHasPassed()
     {
-        PlayerPrefs.SetInt("lives", 1);
-        PlayerPrefs.SetFloat("nextLife", Now - 1);
+        SaveLives(1, -1);
         Load("Map");
         var lives = Find<LifeManager>();
         Assert.Equal(2, lives.lives);

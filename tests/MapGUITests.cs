@@ -37,8 +37,7 @@ public class MapGUITests : GameTest
     [Fact]
     public void OutOfLivesThePopupOffersAnAdAndFailingItTellsOfTheNetwork()
     {
-        PlayerPrefs.SetInt("lives", 0);
-        PlayerPrefs.SetFloat("nextLife", Now + 600);
+        SaveLives(0, 600);
         Load("MapGUI");
         Click(100, 100);
         Frames(1);

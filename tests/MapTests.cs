@@ -82,13 +82,18 @@ public class MapTests : GameTest
         Assert.False(Active(map.PageDnButton));
     }
 
+    static UIMap PickLevelWithNoLives()
+    {
+        SaveLives(0, 600);
+        var map = LoadMap();
+        Press("Unlocked(Clone)", "LoadLevel");
+        return map;
+    }
+
     [Fact]
     public void WithNoLivesTheLevelStaysAndThePanelGivesTheMinutesLeft()
     {
-        PlayerPrefs.SetInt("lives", 0);
-        PlayerPrefs.SetFloat("nextLife", Now + 600);
-        var map = LoadMap();
-        Press("Unlocked(Clone)", "LoadLevel");
+        var map = PickLevelWithNoLives();
 
         int minutes = (int)(Find<LifeManager>().SecondsRemaining() / 60);
         Assert.Equal("You are currently out of lives you can wait, " + minutes + " minutes or Watch an ad", map.LivesMessageText.text);
@@ -101,11 +106,7 @@ public class MapTests : GameTest
     [Fact]
     public void AFinishedAdGivesALifeAndAFailedOneOpensTheNetworkPanel()
     {
-        PlayerPrefs.SetInt("lives", 0);
-        PlayerPrefs.SetFloat("nextLife", Now + 600);
-        var map = LoadMap();
-        Press("Unlocked(Clone)", "LoadLevel");
-
+        var map = PickLevelWithNoLives();
         Press("UIMap", "WatchAd");
         Assert.True(Active(map.NetworkIssuePanel));
         Assert.Equal(0, Find<LifeManager>().lives);
@@ -122,8 +123,7 @@ public class MapTests : GameTest
     [Fact]
     public void TheLifeSlidersShowLivesAndTheOneRegenerating()
     {
-        PlayerPrefs.SetInt("lives", 1);
-        PlayerPrefs.SetFloat("nextLife", Now + 300);
+        SaveLives(1, 300);
         var map = LoadMap();
         float regenerating = 1 - Find<LifeManager>().SecondsRemaining() / 600;
 

@@ -31,6 +31,18 @@ public class PlayTests : GameTest
         (GameObject)Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.Euler(0, 0, angle));
 
     [Fact]
+    public void TheLevelIsBuiltFromItsSectionStrings()
+    {
+        StartLevel("00|01|00|05", "02|00|03");
+        (string, float)[] Sections(string parent) =>
+            Enumerable.Range(0, Named(parent).transform.childCount).Select(i => Named(parent).transform.GetChild(i))
+                .Select(t => (t.gameObject.name, t.position.x)).ToArray();
+        Assert.Equal(new[] { ("Enemy Sections/01(Clone)", 20f), ("Enemy Sections/05(Clone)", 40f) }, Sections("Enemies"));
+        Assert.Equal(new[] { ("Object Sections/02(Clone)", 10f), ("Object Sections/03(Clone)", 30f) }, Sections("Objects"));
+        Assert.Equal(40, Named("Finish(Clone)").transform.position.x);
+    }
+
+    [Fact]
     public void FlyingALevelScoresTheGateTheKillAndTheCoreAndDoneSavesTheResult()
     {
         var game = StartLevel();
