@@ -8,8 +8,8 @@ using UnityEngine;
 public class Ship : MonoBehaviour {
     // Set by the GameController when it spawns the ship.
     public Weapon EquippedWeapon;
-    public float MaxEnergyCapacity = 50.0f;
 
+    public float MaxEnergyCapacity = 50.0f;
     public float Speed = 7.0f;
     public float EnergyRegen = 2.0f;
     public GameObject WeaponPlacement;
