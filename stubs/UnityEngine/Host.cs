@@ -117,9 +117,7 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            foreach (var b in Live(false))
-                if (IsLive(b))
-                    Call(b, "OnApplicationQuit", null);
+            Broadcast("OnApplicationQuit", false);
             PlayerPrefs.Save();
         }
 
@@ -164,9 +162,9 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Unstarted() => Live(false).Where(b => !b.started && IsLive(b)).ToList();
 
-        static void Broadcast(string method)
+        static void Broadcast(string method, bool started = true)
         {
-            foreach (var b in Live(true))
+            foreach (var b in Live(started))
                 if (IsLive(b))
                     Call(b, method, null);
         }
