@@ -53,7 +53,9 @@ public class FileHelper
             data[index] = levelinfo;
         else
             data.Add(levelinfo);
-        Write(data, Application.dataPath + "/Resources/StandardLevels.xml");
+        string filename = Application.dataPath + "/Resources/StandardLevels.xml";
+        Write(data, filename);
+        StandardLevels = new TextAsset(File.ReadAllText(filename));
     }
     #endregion
     #region Standard Functions

@@ -44,6 +44,9 @@ public class LevelFileTests : GameTest
             File.Copy(Path.Combine(original, "Resources", "StandardLevels.xml"), file);
             standard.Init();
             standard.SaveStandardLevel(Level("51", "01", "02"));
+            standard.SaveStandardLevel(Level("3", "05", "06"));
+            Assert.Equal("01", standard.GetStandardLevel("51").EnemiesString);
+            Assert.Equal(51, File.ReadAllLines(file).Count(l => l.Contains("LevelName=")));
             var next = new FileHelper();
             next.Init();
             Assert.Equal("02", next.GetStandardLevel("51").ObjectsString);
@@ -53,6 +56,7 @@ public class LevelFileTests : GameTest
             last.Init();
             Assert.Equal("03", last.GetStandardLevel("51").EnemiesString);
             Assert.Equal(seven, last.GetStandardLevel("7"));
+            Assert.Equal("06", last.GetStandardLevel("3").ObjectsString);
             Assert.Single(File.ReadAllLines(file), l => l.Contains("LevelName=\"51\""));
         }
         finally

@@ -18,7 +18,7 @@ namespace UnityEngine
         {
             get
             {
-                persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game");
+                persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Game");
                 Directory.CreateDirectory(persistent);
                 return persistent;
             }
