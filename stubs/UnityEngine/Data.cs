@@ -18,8 +18,11 @@ namespace UnityEngine
         {
             get
             {
-                persistent ??= Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Game");
-                Directory.CreateDirectory(persistent);
+                if (persistent == null)
+                {
+                    persistent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Game");
+                    Directory.CreateDirectory(persistent);
+                }
                 return persistent;
             }
             set => persistent = value;
