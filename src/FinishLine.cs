@@ -25,7 +25,7 @@ public class FinishLine : MonoBehaviour {
                 controller.HitFinishLine();
             }
         }
-        else if (other.transform.parent.tag == Variables.TAG_Player) {
+        else if (other.transform.parent != null && other.transform.parent.tag == Variables.TAG_Player) {
             if (FirstHit) {
                 ((Ship)GameObject.FindGameObjectWithTag(Variables.TAG_Player).GetComponent(typeof(Ship))).Disable();
             }

@@ -209,8 +209,8 @@ public class GameController : MonoBehaviour {
     }
 
     private void SpawnEnemies() {
-        // Left full of nulls when no prefabs are set; DestroyEnemies calls .gameObject on every
-        // entry.
+        // Left full of nulls when no prefabs are set; DestroyEnemies passes them to Destroy, which
+        // skips them.
         Enemies = new GameObject[EnemySpawns.Length];
         if (EnemyPrefabs != null && EnemyPrefabs.Length > 0) {
             for (int i = 0; i < EnemySpawns.Length; i++) {
@@ -231,7 +231,7 @@ public class GameController : MonoBehaviour {
     private void DestroyEnemies() {
         for (int i = 0; i < Enemies.Length; i++) {
             // Enemies already killed are destroyed Unity objects here, not reset entries.
-            Destroy(Enemies[i].gameObject);
+            Destroy(Enemies[i]);
         }
     }
 

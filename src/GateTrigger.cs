@@ -12,7 +12,7 @@ public class GateTrigger : MonoBehaviour {
         else if (other.transform.tag == Variables.TAG_Player) {
             ((Ship)GameObject.FindGameObjectWithTag(Variables.TAG_Player).GetComponent(typeof(Ship))).ClearedGate();
         }
-        else if (other.transform.parent.tag == Variables.TAG_Player) {
+        else if (other.transform.parent != null && other.transform.parent.tag == Variables.TAG_Player) {
             ((Ship)GameObject.FindGameObjectWithTag(Variables.TAG_Player).GetComponent(typeof(Ship))).ClearedGate();
         }
 

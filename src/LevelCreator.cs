@@ -274,7 +274,7 @@ public class LevelCreator : MonoBehaviour {
                 GUI.Label(ErrorTextRect, ErrorText, TextStyle);
                 // Integer division, e.g. 17 levels gives maxpages 2, so pages 0 to 2 exist and
                 // page 2 shows one level.
-                int maxpages = (mLevelHelper.Levels.Count / pageSize );                
+                int maxpages = ((mLevelHelper.Levels.Count - 1) / pageSize );                
                 if (LoadPage > 0)
                 {
                     if (GUI.Button(MoveLeft, TexMovLft, BlankStyle))

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -13,25 +14,25 @@ public class LifeManager : MonoBehaviour
     /// overwrites the field initial value.
     /// </summary>
     int maxLives = 3;
-    float nextLife;
+    double nextLife;
     /// <summary>
     /// 600 seconds, i.e. one life per ten minutes.
     /// </summary>
     public float RegenInterval = 60 * 10;
 
-    float UnixTimestamp()
+    double UnixTimestamp()
     {
         // get total seconds from 1 January 1970
-        return (float)Math.Truncate((DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1))).TotalSeconds);
+        return Math.Truncate((DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1))).TotalSeconds);
     }
     public float SecondsRemaining()
     {
-        return Mathf.Max(0, nextLife - UnixTimestamp());
+        return Mathf.Max(0, (float)(nextLife - UnixTimestamp()));
     }
     void Start()
     {
         lives = PlayerPrefs.GetInt("lives", maxLives);
-        nextLife = PlayerPrefs.GetFloat("nextLife", 0);
+        nextLife = double.Parse(PlayerPrefs.GetString("nextLife", "0"), CultureInfo.InvariantCulture);
         // Checks every second, starting after one second.
         InvokeRepeating("Regenerate", 1, 1);
         // Catch-up after an absence. Each call adds one life only if nextLife has passed, then
@@ -43,14 +44,14 @@ public class LifeManager : MonoBehaviour
     void Regenerate()
     {
         // get current elapsed time
-        float unow = UnixTimestamp();
+        double unow = UnixTimestamp();
         if (lives < maxLives)
         {
             if (unow >= nextLife)
             {
                 AddLife();
                 nextLife += RegenInterval;
-                PlayerPrefs.SetFloat("nextLife", nextLife);
+                PlayerPrefs.SetString("nextLife", nextLife.ToString(CultureInfo.InvariantCulture));
             }
         }
     }
@@ -66,14 +67,14 @@ public class LifeManager : MonoBehaviour
     {
         if (lives < maxLives)
         {
-            float unow = UnixTimestamp();
+            double unow = UnixTimestamp();
             // get remaining time
-            float remaining = nextLife - unow;
+            double remaining = nextLife - unow;
             // Leaves nextLife unchanged, so buying a life does not reset the running countdown.
             nextLife = unow + remaining;
 
             AddLife();
-            PlayerPrefs.SetFloat("nextLife", nextLife);
+            PlayerPrefs.SetString("nextLife", nextLife.ToString(CultureInfo.InvariantCulture));
         }
     }
     public bool CheckLife()
@@ -94,7 +95,7 @@ public class LifeManager : MonoBehaviour
             {
                 nextLife = UnixTimestamp() + RegenInterval;
             }
-            PlayerPrefs.SetFloat("nextLife", nextLife);
+            PlayerPrefs.SetString("nextLife", nextLife.ToString(CultureInfo.InvariantCulture));
             lives--;
             PlayerPrefs.SetInt("lives", lives);
             return true;

@@ -40,6 +40,7 @@ public class UIMapButton : MonoBehaviour {
 		}
 		else
 		{
+			Medal.gameObject.SetActive(true);
 			Medal.sprite = MedalObjects[MedalIndex];
 		}
 	}

@@ -84,10 +84,10 @@ public abstract class GameTest : IDisposable
     protected static void SaveLives(int lives, float nextLifeIn)
     {
         PlayerPrefs.SetInt("lives", lives);
-        PlayerPrefs.SetFloat("nextLife", Now + nextLifeIn);
+        PlayerPrefs.SetString("nextLife", (Now + nextLifeIn).ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
 
-    protected static float Now => (float)Math.Truncate((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds);
+    protected static double Now => Math.Truncate((DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds);
 
     /// <summary>A private field of a script, for state that it keeps to itself.</summary>
     protected static T Private<T>(object script, string field) =>

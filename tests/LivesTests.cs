@@ -11,7 +11,7 @@ public class LivesTests : GameTest
         var lives = Find<LifeManager>();
         Assert.Equal(2, lives.lives);
         Assert.Equal(2, PlayerPrefs.GetInt("lives"));
-        Assert.InRange(lives.SecondsRemaining(), 400, 800);
+        Assert.InRange(lives.SecondsRemaining(), 597, 599);
     }
 
     [Fact]
@@ -21,7 +21,7 @@ public class LivesTests : GameTest
         var lives = Find<LifeManager>();
         Assert.Equal(3, lives.lives);
         Assert.True(lives.SubtractLife());
-        Assert.InRange(lives.SecondsRemaining(), 400, 800);
+        Assert.InRange(lives.SecondsRemaining(), 599, 600);
         Assert.True(lives.SubtractLife() && lives.SubtractLife());
         Assert.False(lives.CheckLife());
         Assert.False(lives.SubtractLife());

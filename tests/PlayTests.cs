@@ -121,6 +121,19 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void WithNoEnemyPrefabsALostShipStillComesBack()
+    {
+        var game = StartLevel();
+        game.EnemyPrefabs = null;
+        Frames(1);
+        GameObject.FindGameObjectWithTag("Obstacle").transform.position = new Vector3(6, 0, 0);
+        Frames(50);
+        Assert.Null(Player);
+        Frames(60);
+        Assert.NotNull(Player);
+    }
+
+    [Fact]
     public void OutOfShipsTheResultsShowNoTime()
     {
         var game = StartLevel();

@@ -78,12 +78,11 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) =>
             Values.TryGetValue(key, out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i) ? i : defaultValue;
 
-        public static float GetFloat(string key, float defaultValue = 0f) =>
-            Values.TryGetValue(key, out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) ? v : defaultValue;
 
         public static void SetInt(string key, int value) => Values[key] = value.ToString(CultureInfo.InvariantCulture);
 
-        public static void SetFloat(string key, float value) => Values[key] = value.ToString("R", CultureInfo.InvariantCulture);
+        public static void SetString(string key, string value) => Values[key] = value;
 
         public static void Save() => File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value));
     }
