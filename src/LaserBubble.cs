@@ -5,7 +5,7 @@ public class LaserBubble : Laser
 {
 	private float VerticalForce = 50;
 	
-	void LateUpdate () 
+	void FixedUpdate () 
 	{
 		// bubble movement
 		float Dir = UnityEngine.Random.Range(-VerticalForce,VerticalForce);

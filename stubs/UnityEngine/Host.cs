@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the engine's own loop, which a host program drives (not a Unity API).
-// It builds scenes, runs frames (Start, Update, invokes, LateUpdate, 2D physics, camera messages,
-// OnGUI, end-of-frame destroys and scene loads), takes input and quits.
+// It builds scenes, runs frames (Start, Update, invokes, LateUpdate, FixedUpdate and 2D physics as
+// one fixed step a frame, camera messages, OnGUI, end-of-frame destroys and scene loads), takes
+// input and quits.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -88,6 +89,7 @@ namespace UnityEngine
                         Call(b, method, null);
                     }
             Broadcast("LateUpdate");
+            Broadcast("FixedUpdate");
             Physics();
             foreach (var camera in Object.FindObjectsOfType<Camera>().Where(c => c.enabled))
             {
