@@ -438,7 +438,7 @@ public class LevelCreator : MonoBehaviour {
         for (int i = 0; i < MaxElement; i++)
         {
             if (GenerationEnemies[i] != 0)
-                SectionString += EnemyAssetNames[GenerationEnemies[i]].ToString();
+                SectionString += EnemyAssetNames[GenerationEnemies[i]];
             else
                 SectionString += "00";
             if (i < MaxElement - 1) SectionString += "|";
@@ -451,20 +451,17 @@ public class LevelCreator : MonoBehaviour {
     /// </summary>
     private string getObjectsString()
     {
-        string SectionString = string.Empty;
         StringBuilder sb = new StringBuilder();
-        sb.Append(SectionString);
         for (int i = 0; i < MaxElement; i++)
         {
             if (GenerationObjects[i] != 0)
-                sb.Append(ObjectAssetNames[GenerationObjects[i]].ToString());
+                sb.Append(ObjectAssetNames[GenerationObjects[i]]);
             else
                 sb.Append("00");
             if (i < MaxElement - 1)
                 sb.Append("|");
         }
-        SectionString = sb.ToString();
-        return SectionString;
+        return sb.ToString();
     }
     /// <summary>
     /// LoadEnemy and LoadObject key previews on ActiveElement, so it is set to each loaded index
