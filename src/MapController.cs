@@ -457,51 +457,49 @@ public class MapController : MonoBehaviour {
     void DrawHighScores()
     {
 
-        // GetAllScores replaces this array. The indexed reads below need the returned array to
-        // hold at least 50 entries.
-        int[] scores = new int[50];
+        // The indexed reads below need the array that GetAllScores returns to hold at least 50
+        // entries.
+        int[] scores = PPAccess.GetInstance().GetAllScores();
 
-        scores = PPAccess.GetInstance().GetAllScores();
+        int[] pageScores = new int[pageSize];
 
-        int[] scoreString = new int[pageSize];
-
-        int scoreStringIndex = 0;
+        int pageScoreIndex = 0;
 
         switch (PageIndex)
         {
             case 0:
                 for (int i = 0; i < pageSize; i++)
                 {
-                    scoreString[scoreStringIndex] = scores[i];
-                    scoreStringIndex++;
+                    pageScores[pageScoreIndex] = scores[i];
+                    pageScoreIndex++;
                 }
                 break;
             case 1:
                 for (int i = 11; i < pageSize * 2; i++)
                 {
-                    scoreString[scoreStringIndex] = scores[i];
-                    scoreStringIndex++;
+                    pageScores[pageScoreIndex] = scores[i];
+                    pageScoreIndex++;
                 }
                 break;
             case 2:
                 for (int i = 21; i < pageSize * 3; i++)
                 {
-                    scoreString[scoreStringIndex] = scores[i];
-                    scoreStringIndex++;
+                    pageScores[pageScoreIndex] = scores[i];
+                    pageScoreIndex++;
                 }
                 break;
             case 3:
                 for (int i = 31; i < pageSize * 4; i++)
                 {
-                    scoreString[scoreStringIndex] = scores[i];
-                    scoreStringIndex++;
+                    pageScores[pageScoreIndex] = scores[i];
+                    pageScoreIndex++;
                 }
                 break;
             case 4:
                 for (int i = 41; i < pageSize * 5; i++)
                 {
-                    scoreString[scoreStringIndex] = scores[i];
-                    scoreStringIndex++;
+                    pageScores[pageScoreIndex] = scores[i];
+                    pageScoreIndex++;
                 }
                 break;
         }
