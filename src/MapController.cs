@@ -389,13 +389,10 @@ public class MapController : MonoBehaviour {
         TopBack.material = a;
         BottomBack.material = b;
 
-        Color skyCol = Color.blue;
-        Color groundCol = Color.green;
-
         // The sky and ground tints come from the last level stored in sGlobal, so the map echoes
         // the most recently played level.
-        skyCol = sGlobal.GetInstance().LEVEL_SkyColor;
-        groundCol = sGlobal.GetInstance().LEVEL_GroundColor;
+        Color skyCol = sGlobal.GetInstance().LEVEL_SkyColor;
+        Color groundCol = sGlobal.GetInstance().LEVEL_GroundColor;
 
         // Emission is dimmed to a quarter, with alpha kept. For example, (1, 0.5, 0, 1) becomes
         // (0.25, 0.125, 0, 1).

@@ -466,13 +466,10 @@ public class UIMap : MonoBehaviour {
 		TopBack.material = TempTop;
 		BottomBack.material = TempBottom;
 
-		Color colorTop = Color.blue;
-		Color colorBottom = Color.green;
-
 		// The tint comes from the last level launched, stored in sGlobal, not from the page being
 		// shown.
-		colorTop = sGlobal.GetInstance().LEVEL_SkyColor;
-		colorBottom = sGlobal.GetInstance().LEVEL_GroundColor;
+		Color colorTop = sGlobal.GetInstance().LEVEL_SkyColor;
+		Color colorBottom = sGlobal.GetInstance().LEVEL_GroundColor;
 
 		colorTop = new Color(colorTop.r*brightness, colorTop.g*brightness, colorTop.b*brightness, colorTop.a);
 		colorBottom = new Color(colorBottom.r*brightness, colorBottom.g*brightness, colorBottom.b*brightness, colorBottom.a);
