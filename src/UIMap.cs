@@ -430,16 +430,16 @@ public class UIMap : MonoBehaviour {
 		string HighScores = string.Empty;
 
 		for(int i = 0; i < Levels.Length ; i++){
-			int LevelS = PPAccess.GetInstance().GetLevelScores(i);
+			int LevelScore = PPAccess.GetInstance().GetLevelScores(i);
 
 			// Listing stops at the first score of 0, so later levels are left out even if they
 			// have scores.
-			if (LevelS == 0){
+			if (LevelScore == 0){
 				break; //this score has never been played
 			}
 
 			// The shown level number is one-based: index 0 is "Level 1".
-			HighScores += "Level " + (i+1).ToString() + " : Score "+LevelS+ "\n";
+			HighScores += "Level " + (i+1).ToString() + " : Score "+LevelScore+ "\n";
 		}
 
 		return HighScores;
