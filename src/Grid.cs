@@ -28,26 +28,26 @@ public class Grid : MonoBehaviour {
         GridCount = HorizontalCount * VerticalCount;
         GridArray = new Line[GridCount];
         float Raise = 0;
-        float TheRaise = 0;
+        float RaiseChance = 0;
         int Count = 0;
 
-        float[] Maker = new float[VerticalCount + 1];
+        float[] Raises = new float[VerticalCount + 1];
         for (int j = 0; j < VerticalCount + 1; j++) {
-            TheRaise = UnityEngine.Random.Range(0f, 1f);
-            if (TheRaise > 0.8f) {
+            RaiseChance = UnityEngine.Random.Range(0f, 1f);
+            if (RaiseChance > 0.8f) {
                 Raise = UnityEngine.Random.Range(0f, RaiseVariance);
             }
             else {
                 Raise = 0;
             }
-            Maker[j] = Raise;
+            Raises[j] = Raise;
         }
         for (int i = 0; i < HorizontalCount; i++) {
             for (int j = 0; j < VerticalCount; j++) {
                 Line Ln = new Line();
                 float v = Bottom + (VerticalSpace - 0.03f * i) * i;
-                Ln.Start = new Vector3(Left + (HorizontalSpace * j), v + Maker[j], Z);
-                Ln.End = new Vector3(Left + (HorizontalSpace * (j + 1)), v + Maker[j + 1], Z);
+                Ln.Start = new Vector3(Left + (HorizontalSpace * j), v + Raises[j], Z);
+                Ln.End = new Vector3(Left + (HorizontalSpace * (j + 1)), v + Raises[j + 1], Z);
                 GridArray[Count] = Ln;
                 Count++;
             }
